@@ -13,11 +13,9 @@ namespace SMath.Manager
         {
             Description = description;
             Extensions = extensions;
-            Behavior = behavior;
         }
         public string Description { get; }
         public string[] Extensions { get; }
-        public FileBehavior Behavior { get; }
     }
 
     /// <summary>What the host knows of the file being saved.</summary>
