@@ -16,39 +16,32 @@ namespace DataExchange
     public static class SharedFunctions
     {
         /// <summary>
-        /// A term with the terms of its arguments.
-        /// </summary>
-        private class TermNode
-        {
-            public Term Term;
-            public TermNode[] Args;
-        }
-
-        /// <summary>
         /// Translates the terms of one math region, stored in postfix order, to LaTeX for an equation
         /// environment under the preamble that XeLaTeX writes (\defeq, the colour SMathTextVar, relsize).
         /// </summary>
         public static string LaTeX_GenerateEquation(Term[] terms)
         {
-            var stkNodes = new Stack<TermNode>();
+            var stkLaTeX = new Stack<string>();
             foreach (Term term in terms)
             {
                 int iArgsCount = (term.Type == TermType.Operand) ? 0 : term.ArgsCount;
-                var nodes = new TermNode[iArgsCount];
+                var sArgs = new string[iArgsCount];
                 for (int i = iArgsCount - 1; i >= 0; i--)
                 {
-                    nodes[i] = stkNodes.Pop();
+                    sArgs[i] = stkLaTeX.Pop();
                 }
-                stkNodes.Push(new TermNode { Term = term, Args = nodes });
+                stkLaTeX.Push(LaTeX_Term(term, sArgs));
             }
-            return String.Join(" \\quad ", stkNodes.Reverse().Select(LaTeX_Node));
+            return String.Join(" \\quad ", stkLaTeX.Reverse());
         }
 
-        private static string LaTeX_Node(TermNode node)
+        /// <summary>
+        /// One term, its arguments already in LaTeX.
+        /// </summary>
+        private static string LaTeX_Term(Term term, string[] sArgs)
         {
-            string sText = node.Term.Text;
-            string[] sArgs = node.Args.Select(LaTeX_Node).ToArray();
-            switch (node.Term.Type)
+            string sText = term.Text;
+            switch (term.Type)
             {
                 case TermType.Operand:
                     return LaTeX_Operand(sText);
