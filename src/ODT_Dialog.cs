@@ -18,7 +18,7 @@ namespace DataExchange.save {
 		private void PnlOptionsPaint(object sender, PaintEventArgs e)
 		{
 			//divider line
-			e.Graphics.DrawLine(new Pen(Color.LightGray), 0, pnlOptions.Height-1, pnlOptions.Width, pnlOptions.Height-1);
+			e.Graphics.DrawLine(Pens.LightGray, 0, pnlOptions.Height-1, pnlOptions.Width, pnlOptions.Height-1);
 			base.OnPaint(e);
 		}
 		
@@ -63,7 +63,7 @@ namespace DataExchange.save {
 		public bool EvaluateEquations
 		{
 			get {
-				if(cbImageForText.Checked)
+				if(cbImageForMath.Checked)
 					return false;
 				return cbEvaluateEquations.Checked;
 			}

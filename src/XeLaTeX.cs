@@ -44,7 +44,7 @@ namespace DataExchange.save // file type name must be original because they have
                 // see also: https://en.wikibooks.org/wiki/LaTeX/Source_Code_Listings
                 sw.WriteLine("%% Packages and settings to show SMath equations.");
                 sw.WriteLine("\\documentclass" + ((sPageOrientation == "landscape") ? "[landscape]" : "") + "{article}");
-                sw.WriteLine("\\usepackage[paperwidth=" + sPaperwidth + "cm,paperheight=" + sPaperheight + "cm,left=" + sPaperheight + "cm,top=" + sTop + "cm,left=" + sLeft + "cm,right=" + sRight + "cm,bottom=" + sBottom + "cm]{geometry} % custom pagesize");
+                sw.WriteLine("\\usepackage[paperwidth=" + sPaperwidth + "cm,paperheight=" + sPaperheight + "cm,top=" + sTop + "cm,left=" + sLeft + "cm,right=" + sRight + "cm,bottom=" + sBottom + "cm]{geometry} % custom pagesize");
                 sw.WriteLine("\\usepackage{graphicx,grffile} % images");
                 sw.WriteLine("\\usepackage[labelfont=bf,font=small]{caption} % custom image label&caption");
                 sw.WriteLine("\\usepackage[fleqn]{amsmath} % equations [left-aligned]");
@@ -223,7 +223,7 @@ namespace DataExchange.save // file type name must be original because they have
                                 Directory.CreateDirectory(sFileFolder);
                                 int iAreaNumber = enumerator.CurrentIndex;
                                 string sPngName = iAreaNumber + ".png";
-                                using (System.Drawing.Image image = new System.Drawing.Bitmap(enumerator.Current.DrawToBitmap()))
+                                using (System.Drawing.Image drawn = enumerator.Current.DrawToBitmap(), image = new System.Drawing.Bitmap(drawn))
                                 {
                                     image.Save(sFileFolder + sPngName, System.Drawing.Imaging.ImageFormat.Png);
                                 }
@@ -237,7 +237,7 @@ namespace DataExchange.save // file type name must be original because they have
                             Directory.CreateDirectory(sFileFolder);
                             int iImageNumber = enumerator.CurrentIndex;
                             string sImageName = iImageNumber + ".png";
-                            using (System.Drawing.Image image = new System.Drawing.Bitmap(enumerator.Current.DrawToBitmap()))
+                            using (System.Drawing.Image drawn = enumerator.Current.DrawToBitmap(), image = new System.Drawing.Bitmap(drawn))
                             {
                                 image.Save(sFileFolder + sImageName, System.Drawing.Imaging.ImageFormat.Png);
                             }

@@ -37,7 +37,7 @@ namespace DataExchange.save
 		private void PnlOptionsPaint(object sender, PaintEventArgs e)
 		{
 			// Height-1 puts the separator on the panel's last visible pixel row.
-			e.Graphics.DrawLine(new Pen(Color.LightGray),
+			e.Graphics.DrawLine(Pens.LightGray,
 			                                 0,pnlOptions.Height-1,pnlOptions.Width,pnlOptions.Height-1);
 			
 			base.OnPaint(e);

@@ -78,13 +78,14 @@ namespace Tests
                 Assert.True(dialog.UseImageForMath);
                 Assert.False(dialog.UseImageForText);
                 Assert.False(evaluateEquations.Enabled);
+                Assert.False(dialog.EvaluateEquations);
 
                 Find<CheckBox>(dialog, "cbImageForMath").Checked = false;
                 Assert.True(evaluateEquations.Enabled);
                 Assert.True(dialog.EvaluateEquations);
 
                 Find<CheckBox>(dialog, "cbImageForText").Checked = true;
-                Assert.False(dialog.EvaluateEquations);
+                Assert.True(dialog.EvaluateEquations);
             }
         }
 
