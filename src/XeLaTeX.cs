@@ -152,9 +152,9 @@ namespace DataExchange.save // file type name must be original because they have
                 // informations for image generation
                 string[] sFilePath = context.FullName.Split(Path.DirectorySeparatorChar);
                 string sFileName = sFilePath[sFilePath.Length - 1].Remove(sFilePath[sFilePath.Length - 1].Length - 4, 4);
-                string sFileExt = sFileName + Path.DirectorySeparatorChar;
-                string sFileStem = sFileName + "/";
-                string sFileFolder = context.FullName.Remove(context.FullName.Length - (4 + sFileName.Length), 4 + sFileName.Length) + sFileExt;
+                string sFolderName = sFileName + Path.DirectorySeparatorChar;
+                string sGraphicsFolder = sFileName + "/";
+                string sFileFolder = context.FullName.Remove(context.FullName.Length - (4 + sFileName.Length), 4 + sFileName.Length) + sFolderName;
                 string sEquationEnv = ((frmDialog.FormulaEnumeration == 0) ? "equation" : "equation*");
 
                 while (enumerator.MoveNext())
@@ -228,7 +228,7 @@ namespace DataExchange.save // file type name must be original because they have
                                     image.Save(sFileFolder + sPngName, System.Drawing.Imaging.ImageFormat.Png);
                                 }
                                 sw.WriteLine("\\begin{figure}[h!]");
-                                sw.WriteLine(" \\includegraphics[max width=\\textwidth]{" + sFileStem + sPngName + "}");
+                                sw.WriteLine(" \\includegraphics[max width=\\textwidth]{" + sGraphicsFolder + sPngName + "}");
                                 sw.WriteLine("\\end{figure}");
                                 sw.WriteLine("%%%");
                             }
@@ -243,7 +243,7 @@ namespace DataExchange.save // file type name must be original because they have
                             }
                             sw.WriteLine("\\begin{figure}[h!]");
                             sw.WriteLine(" \\begin{center}");
-                            sw.WriteLine("  \\includegraphics[max width=\\textwidth]{" + sFileStem + sImageName + "}");
+                            sw.WriteLine("  \\includegraphics[max width=\\textwidth]{" + sGraphicsFolder + sImageName + "}");
                             sw.WriteLine("  \\caption{Type figure caption here}");
                             sw.WriteLine("  \\label{fig:" + enumerator.CurrentIndex + "}");
                             sw.WriteLine(" \\end{center}");
