@@ -200,8 +200,7 @@ namespace DataExchange.save // file type name must be original because they have
                             sw.WriteLine("%%%"); // divider
                             break;
                         case "math":
-                            RegionEvaluable current = (RegionEvaluable)enumerator.Current;
-                            Term[] terms = current.Terms;
+                            Term[] terms = ((RegionEvaluable)enumerator.Current).Terms;
 
                             sw.WriteLine("\\begin{" + sEquationEnv + "}");
                             if (enumerator.Current.Border)
@@ -221,8 +220,7 @@ namespace DataExchange.save // file type name must be original because they have
                             if (context.PageModel.PrintAreas)
                             {
                                 Directory.CreateDirectory(sFileFolder);
-                                int iAreaNumber = enumerator.CurrentIndex;
-                                string sPngName = iAreaNumber + ".png";
+                                string sPngName = enumerator.CurrentIndex + ".png";
                                 using (System.Drawing.Image drawn = enumerator.Current.DrawToBitmap(), image = new System.Drawing.Bitmap(drawn))
                                 {
                                     image.Save(sFileFolder + sPngName, System.Drawing.Imaging.ImageFormat.Png);
@@ -235,8 +233,7 @@ namespace DataExchange.save // file type name must be original because they have
                             break;
                         default:
                             Directory.CreateDirectory(sFileFolder);
-                            int iImageNumber = enumerator.CurrentIndex;
-                            string sImageName = iImageNumber + ".png";
+                            string sImageName = enumerator.CurrentIndex + ".png";
                             using (System.Drawing.Image drawn = enumerator.Current.DrawToBitmap(), image = new System.Drawing.Bitmap(drawn))
                             {
                                 image.Save(sFileFolder + sImageName, System.Drawing.Imaging.ImageFormat.Png);
